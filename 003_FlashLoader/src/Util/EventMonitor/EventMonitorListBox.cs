@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+
+namespace FlashLoader.Util.EventMonitor
+{
+    /// <summary>
+    /// List box that shows the newest event at the top and keeps at most EventNumber entries.
+    /// </summary>
+    public class EventMonitorListBox : ListBox, IEventMonitor
+    {
+        private int a_iEventNumber = 20;
+
+        #region Properties (1)
+
+        public int EventNumber
+        {
+            get { return a_iEventNumber; }
+            set { a_iEventNumber = value; }
+        }
+
+        #endregion Properties
+
+        #region Constructors (1)
+
+        public EventMonitorListBox()
+            : base()
+        {
+
+        }
+
+        #endregion Constructors
+
+        #region Methods (1)
+
+        // Public Methods (1) 
+
+        public void setEvent(EventType p_enType, string p_osMessage)
+        {
+            // The newest message goes to index 0, so the oldest entry is always the last one.
+            this.Items.Insert(0, ((p_osMessage)));
+            if (this.Items.Count > this.EventNumber)
+            {
+                // Only one item is added per call, so removing the single item at index
+                // EventNumber is enough to bring the count back to the limit.
+                this.Items.RemoveAt(this.EventNumber);
+            }
+        }
+
+        #endregion Methods
+    }
+
+}
