@@ -366,7 +366,9 @@ namespace Selrelix.SOLLALIO.GUI.ConnectionWindow
         // This guard keeps the bindings from being added a second time when Load runs again on the
         // same instance.
         this.guiTC_ConnectionModes.DataBindings.Add(new Binding("SelectedIndex", ConnectionWindowSettings.Default, "TabIndex", true, DataSourceUpdateMode.OnPropertyChanged));
-        this.guiCB_SerialSelectPort.DataBindings.Add(new Binding("SelectedIndex", ConnectionWindowSettings.Default, "SerialPortIndex", true, DataSourceUpdateMode.OnPropertyChanged));
+        // An empty list takes no saved index.
+        if (guiCB_SerialSelectPort.Items.Count > 0)
+          this.guiCB_SerialSelectPort.DataBindings.Add(new Binding("SelectedIndex", ConnectionWindowSettings.Default, "SerialPortIndex", true, DataSourceUpdateMode.OnPropertyChanged));
         // When nothing could be restored, the first port is selected. The port combo is sorted, so
         // the saved index refers to sorted order.
         if ((guiCB_SerialSelectPort.SelectedIndex == -1) && (guiCB_SerialSelectPort.Items.Count > 0))
@@ -374,7 +376,9 @@ namespace Selrelix.SOLLALIO.GUI.ConnectionWindow
         this.guiCB_SerialSelectBaudrate.DataBindings.Add(new Binding("Text", ConnectionWindowSettings.Default, "SerialBaudrateText", true, DataSourceUpdateMode.OnPropertyChanged));
         this.guiCB_SerialSelectParity.DataBindings.Add(new Binding("SelectedIndex", ConnectionWindowSettings.Default, "SerialParityIndex", true, DataSourceUpdateMode.OnPropertyChanged));
 
-        this.guiCB_UsbSelectDevice.DataBindings.Add(new Binding("SelectedIndex", ConnectionWindowSettings.Default, "USB_PortIndex", true, DataSourceUpdateMode.OnPropertyChanged));
+        // An empty list takes no saved index.
+        if (guiCB_UsbSelectDevice.Items.Count > 0)
+          this.guiCB_UsbSelectDevice.DataBindings.Add(new Binding("SelectedIndex", ConnectionWindowSettings.Default, "USB_PortIndex", true, DataSourceUpdateMode.OnPropertyChanged));
         if ((guiCB_UsbSelectDevice.SelectedIndex == -1) && (guiCB_UsbSelectDevice.Items.Count > 0))
           guiCB_UsbSelectDevice.SelectedIndex = 0;
         this.guiCB_UsbSelectBaudrate.DataBindings.Add(new Binding("Text", ConnectionWindowSettings.Default, "USB_BaudrateText", true, DataSourceUpdateMode.OnPropertyChanged));

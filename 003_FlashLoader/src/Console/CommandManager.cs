@@ -183,6 +183,11 @@ namespace FlashLoader.Console
                 orbCommSync.Synchronization = sollalioConnectionSetup.SyncCharsNbr;
             }
 
+            if (orbComm is ORB_CommunicationLatency orbCommLatency)
+            {
+                orbCommLatency.LatencyTime = sollalioConnectionSetup.LatencyTime;
+            }
+
             return new EmbeddedORBClient(orbComm, sollalioConnectionSetup.LocalAddress)
             {
                 InterfaceTimeoutRelay = true,

@@ -550,6 +550,8 @@ public partial class FlashLoaderMain : Form
         {
             guiLB_Messages.setEvent(EventType.ERROR, ex.Message);
         }
+        ScanForDefaultValues();
+        SetDefaultValues();
         UpdateTimingSettings();
     }
 

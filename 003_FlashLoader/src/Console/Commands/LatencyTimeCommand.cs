@@ -45,9 +45,7 @@ internal class LatencyTimeCommand : ICmdLineCommand
         }
         else
         {
-            // Without the option, LatencyTime keeps its current value and SyncCharsNbr is set to
-            // 0.
-            FlashControlFacade.SollalioConnectionSetup.SyncCharsNbr = 0;
+            // Without the option, LatencyTime keeps its current value.
             Trace.WriteLine("FLASH_LOADER> -LATENCY_TIME argument not set. Use Default LatencyTime: " + FlashControlFacade.SollalioConnectionSetup.LatencyTime.ToString());
             status.ExitCode = ExitCode.Success;
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-using FlashLoader.Console.run_mode;
 
 namespace FlashLoader.Console.Commands
 {
