@@ -238,17 +238,19 @@ namespace FlashLoader.Tests
         [Fact]
         public void SerialAndUsb_ReachTheDeviceOnAPty()
         {
-            using (var pty = new PtyPair())
+            // One pty pair each: a run's link stays open until its process ends.
+            using (var serialPty = new PtyPair())
+            using (var usbPty = new PtyPair())
             {
-                var standIn = new StandIn(serialPort: pty.DeviceEnd);
-                standIn.Device.DeviceId = 9;
-                Environment.SetEnvironmentVariable("D2XX_STANDIN_PORTS", pty.LoaderEnd);
+                new StandIn(serialPort: serialPty.DeviceEnd).Device.DeviceId = 9;
+                new StandIn(serialPort: usbPty.DeviceEnd).Device.DeviceId = 8;
+                Environment.SetEnvironmentVariable("D2XX_STANDIN_PORTS", "/dev/null:" + usbPty.LoaderEnd);
 
-                var serial = Cli.Run("-serial", pty.LoaderEnd, "115200", "-SYNC_CHARS", "2", "-LATENCY_TIME", "5", "-TIMEOUT", "300", "-MAX_APP_STARTUP_TIME", "800", "-GET_DEVICE_ID");
-                var usb = Cli.Run("-usb", "0", "115200", "-TIMEOUT", "300", "-MAX_APP_STARTUP_TIME", "800", "-GET_DEVICE_ID");
+                var serial = Cli.Run("-serial", serialPty.LoaderEnd, "115200", "-SYNC_CHARS", "2", "-LATENCY_TIME", "5", "-TIMEOUT", "300", "-MAX_APP_STARTUP_TIME", "800", "-GET_DEVICE_ID");
+                var usb = Cli.Run("-usb", "1", "115200", "-TIMEOUT", "300", "-MAX_APP_STARTUP_TIME", "800", "-GET_DEVICE_ID");
 
                 Assert.Contains("DeviceId: 9", serial.Output);
-                Assert.Contains("DeviceId: 9", usb.Output);
+                Assert.Contains("DeviceId: 8", usb.Output);
             }
         }
 

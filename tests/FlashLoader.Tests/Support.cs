@@ -146,7 +146,7 @@ namespace FlashLoader.Tests
         }
     }
 
-    /// <summary>Runs window code on one thread that keeps its own message pump.</summary>
+    /// <summary>Runs window code on one thread that keeps its own message pump (Mono's WinForms wants one UI thread).</summary>
     public static class Ui
     {
         private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
