@@ -54,6 +54,20 @@ namespace FlashLoader.Tests
         }
 
         [Fact]
+        public void Detection_WaitsUpToMaxAppStartupTimeForADeviceThatAnswersLate()
+        {
+            var port = StandIn.FreePort();
+            var device = new Device(0x10, "", StandIn.Password) { DeviceId = 3 };
+            var late = new Thread(() => { Thread.Sleep(1500); device.Serve(port); });
+            late.Start();
+
+            var (code, output) = Cli.Run("-tcp", "127.0.0.1", port.ToString(), "UDP", "-TIMEOUT", "300", "-MAX_APP_STARTUP_TIME", "6000", "-GET_DEVICE_ID");
+
+            Assert.Equal(ExitCode.Success, code);
+            Assert.Contains("DeviceId: 3", output);
+        }
+
+        [Fact]
         public void ConnectionArgumentsThatFitNoChannel_EndWithExitCode2()
         {
             foreach (var arguments in new[] { "-GET_APP_INFO", "-tcp 127.0.0.1 -GET_APP_INFO", "-serial /dev/null fast -GET_APP_INFO", "-usb 7 115200 -GET_APP_INFO" })

@@ -15,8 +15,6 @@ namespace FlashLoader.Tests
 {
     public class LibraryTests
     {
-        private static T Find<T>(Control owner, string name) where T : Control => (T)owner.Controls.Find(name, true).Single();
-
         [Fact]
         public void ConnectionWindow_TcpAndUsbTabs_Connect()
         {
@@ -30,10 +28,10 @@ namespace FlashLoader.Tests
                     var window = new ConnectionWindow();
                     Ui.WhenOpen<ConnectionWindow>(dialog =>
                     {
-                        Find<TabControl>(dialog, "guiTC_ConnectionModes").SelectedIndex = 2;
-                        Find<TextBox>(dialog, "guiTB_IP_Address").Text = "127.0.0.1";
-                        Find<TextBox>(dialog, "guiTB_Port").Text = standIn.Port.ToString();
-                        Find<Button>(dialog, "guiB_ConnectTCP").PerformClick();
+                        Ui.Find<TabControl>(dialog, "guiTC_ConnectionModes").SelectedIndex = 2;
+                        Ui.Find<TextBox>(dialog, "guiTB_IP_Address").Text = "127.0.0.1";
+                        Ui.Find<TextBox>(dialog, "guiTB_Port").Text = standIn.Port.ToString();
+                        Ui.Find<Button>(dialog, "guiB_ConnectTCP").PerformClick();
                     });
                     window.ShowDialog();
                     Assert.IsType<ORB_CommunicationTCP>(window.CommunicationInterface);
@@ -41,10 +39,10 @@ namespace FlashLoader.Tests
 
                     Ui.WhenOpen<ConnectionWindow>(dialog =>
                     {
-                        Find<TabControl>(dialog, "guiTC_ConnectionModes").SelectedIndex = 1;
-                        Find<ComboBox>(dialog, "guiCB_UsbSelectDevice").SelectedIndex = 0;
-                        Find<ComboBox>(dialog, "guiCB_UsbSelectBaudrate").SelectedItem = 115200;
-                        Find<Button>(dialog, "guiB_UsbConnect").PerformClick();
+                        Ui.Find<TabControl>(dialog, "guiTC_ConnectionModes").SelectedIndex = 1;
+                        Ui.Find<ComboBox>(dialog, "guiCB_UsbSelectDevice").SelectedIndex = 0;
+                        Ui.Find<ComboBox>(dialog, "guiCB_UsbSelectBaudrate").SelectedItem = 115200;
+                        Ui.Find<Button>(dialog, "guiB_UsbConnect").PerformClick();
                     });
                     window.ShowDialog();
                     Assert.IsType<ORB_CommunicationSerial>(window.CommunicationInterface);
@@ -91,19 +89,19 @@ namespace FlashLoader.Tests
                 var model = new ConnectionEstablisherModel();
                 var controller = new ConnectionEstablisherController(model);
                 var view = Application.OpenForms.OfType<ConnectionEstablisherView>().Single();
-                Find<ComboBox>(view, "gui_CB_ConnectionChannel").SelectedItem = "TCP/IP";
-                Find<TextBox>(view, "guiTB_IP_Address").Text = "127.0.0.1";
-                var port = Find<TextBox>(view, "guiTB_Port");
+                Ui.Find<ComboBox>(view, "gui_CB_ConnectionChannel").SelectedItem = "TCP/IP";
+                Ui.Find<TextBox>(view, "guiTB_IP_Address").Text = "127.0.0.1";
+                var port = Ui.Find<TextBox>(view, "guiTB_Port");
                 var status = ((StatusStrip)view.Controls.Find("statusStrip1", true).Single()).Items["guiTLSTRP_LB_EstablishedConnectionInfo"];
 
                 port.Text = standIn.Port.ToString();
-                Find<Button>(view, "gui_BT_Connect").PerformClick();
+                Ui.Find<Button>(view, "gui_BT_Connect").PerformClick();
                 Assert.Equal($"TCP 127.0.0.1:{standIn.Port}", status.Text);
                 Assert.Equal(Color.LightGreen, status.BackColor);
                 Assert.NotNull(controller.CommunicationInterface);
 
                 port.Text = StandIn.FreePort().ToString();
-                Find<Button>(view, "gui_BT_Connect").PerformClick();
+                Ui.Find<Button>(view, "gui_BT_Connect").PerformClick();
                 Assert.Equal("connection failed", status.Text);
                 Assert.Equal(Color.Red, status.BackColor);
                 view.Close();

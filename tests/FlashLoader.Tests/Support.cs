@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -204,6 +205,8 @@ namespace FlashLoader.Tests
             };
             timer.Start();
         }
+
+        public static T Find<T>(Control owner, string name) where T : Control => (T)owner.Controls.Find(name, true).Single();
 
         public static T Get<T>(object owner, string field)
         {

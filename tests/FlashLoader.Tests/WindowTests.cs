@@ -14,8 +14,6 @@ namespace FlashLoader.Tests
 {
     public class WindowTests
     {
-        private static T Find<T>(Control owner, string name) where T : Control => (T)owner.Controls.Find(name, true).Single();
-
         /// <summary>
         /// Opens the window and connects through its connection dialog (TCP/IP tab, or USB), then
         /// reads the default timing values as the window's Load does once a connection is set.
@@ -26,17 +24,17 @@ namespace FlashLoader.Tests
             form.Show();
             Ui.WhenOpen<ConnectionWindow>(dialog =>
             {
-                Find<TabControl>(dialog, "guiTC_ConnectionModes").SelectedIndex = usb ? 1 : 2;
+                Ui.Find<TabControl>(dialog, "guiTC_ConnectionModes").SelectedIndex = usb ? 1 : 2;
                 if (usb)
                 {
-                    Find<ComboBox>(dialog, "guiCB_UsbSelectDevice").SelectedIndex = 0;
-                    Find<ComboBox>(dialog, "guiCB_UsbSelectBaudrate").SelectedItem = 115200;
-                    Find<Button>(dialog, "guiB_UsbConnect").PerformClick();
+                    Ui.Find<ComboBox>(dialog, "guiCB_UsbSelectDevice").SelectedIndex = 0;
+                    Ui.Find<ComboBox>(dialog, "guiCB_UsbSelectBaudrate").SelectedItem = 115200;
+                    Ui.Find<Button>(dialog, "guiB_UsbConnect").PerformClick();
                     return;
                 }
-                Find<TextBox>(dialog, "guiTB_IP_Address").Text = "127.0.0.1";
-                Find<TextBox>(dialog, "guiTB_Port").Text = standIn.Port.ToString();
-                Find<Button>(dialog, "guiB_ConnectTCP").PerformClick();
+                Ui.Find<TextBox>(dialog, "guiTB_IP_Address").Text = "127.0.0.1";
+                Ui.Find<TextBox>(dialog, "guiTB_Port").Text = standIn.Port.ToString();
+                Ui.Find<Button>(dialog, "guiB_ConnectTCP").PerformClick();
             });
             Ui.Get<ToolStripButton>(form, "guiTSB_OpenConnection").PerformClick();
             Assert.Equal("Connection opened!", Messages(form).Last());
@@ -166,11 +164,11 @@ namespace FlashLoader.Tests
 
                 Ui.WhenOpen<DeviceTypesForm>(dialog =>
                 {
-                    var first = Find<TextBox>(dialog, "guiTB_AppTypes_0");
+                    var first = Ui.Find<TextBox>(dialog, "guiTB_AppTypes_0");
                     Ui.Until(() => first.Text == "0x1", "device types shown");
                     first.Text = "0x4C";
-                    Find<TextBox>(dialog, "guiTB_AppTypes_1").Text = "0x4B";
-                    Find<TextBox>(dialog, "guiTB_Autorisation").Text = StandIn.Password;
+                    Ui.Find<TextBox>(dialog, "guiTB_AppTypes_1").Text = "0x4B";
+                    Ui.Find<TextBox>(dialog, "guiTB_Autorisation").Text = StandIn.Password;
                     Ui.Call(dialog, "guiTB_Autorisation_KeyPress", dialog, new KeyPressEventArgs((char)Keys.Enter));
                 });
                 Ui.Get<ToolStripButton>(form, "guiTSB_DeviceTypes").PerformClick();
@@ -179,9 +177,9 @@ namespace FlashLoader.Tests
 
                 Ui.WhenOpen<DeviceIdForm>(dialog =>
                 {
-                    Ui.Until(() => Find<TextBox>(dialog, "guiTB_OldDeviceId").Text == "5", "device id shown");
-                    Find<TextBox>(dialog, "guiTB_NewDeviceId").Text = "0x12345678";
-                    Find<TextBox>(dialog, "guiTB_Autorisation").Text = StandIn.Password;
+                    Ui.Until(() => Ui.Find<TextBox>(dialog, "guiTB_OldDeviceId").Text == "5", "device id shown");
+                    Ui.Find<TextBox>(dialog, "guiTB_NewDeviceId").Text = "0x12345678";
+                    Ui.Find<TextBox>(dialog, "guiTB_Autorisation").Text = StandIn.Password;
                     Ui.Call(dialog, "guiTB_Autorisation_KeyPress", dialog, new KeyPressEventArgs((char)Keys.Enter));
                 });
                 Ui.Get<ToolStripButton>(form, "guiTSB_DeviceId").PerformClick();
@@ -206,11 +204,11 @@ namespace FlashLoader.Tests
 
                 Ui.WhenOpen<LoadFromFlashForm>(dialog =>
                 {
-                    var apps = Find<ComboBox>(dialog, "SelectedAppComboBox");
+                    var apps = Ui.Find<ComboBox>(dialog, "SelectedAppComboBox");
                     Ui.Until(() => apps.Items.Count == 1, "applications listed");
                     apps.SelectedIndex = 0;
                     Ui.Call(dialog, "AppNameToLabel", apps, EventArgs.Empty);
-                    Find<Button>(dialog, "LoadToDeviceButton").PerformClick();
+                    Ui.Find<Button>(dialog, "LoadToDeviceButton").PerformClick();
                 });
                 Click(form, "guiB_WriteApplicationExtFlash", () => Messages(form).Last().StartsWith("Done! Device is restarting"));
                 Assert.Equal("Writing Application DemoApp...", Messages(form)[Messages(form).Length - 2]);

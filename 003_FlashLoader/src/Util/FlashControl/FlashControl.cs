@@ -92,6 +92,8 @@ public class FlashControl
                             {
                                 throw new Exception("Unable to get ORB Information", ex);
                             }
+                            // The loop below retries until the deadline.
+                            throw;
                         }
                     }
                 ).ConfigureAwait(true);
