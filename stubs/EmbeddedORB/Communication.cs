@@ -188,8 +188,6 @@ namespace Selrelix.SOLLALIO.EmbeddedORB.Communication
             }));
         }
 
-        public string PortName => _port.PortName;
-
         public override void close() => _port.Close();
 
         internal override void send(byte[] payload)
