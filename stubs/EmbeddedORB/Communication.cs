@@ -84,13 +84,11 @@ namespace Selrelix.SOLLALIO.EmbeddedORB.Communication
 
         private static bool readExactly(Func<byte[], int, int, int> read, byte[] buffer, int count)
         {
-            var chunk = new byte[count];
             for (var done = 0; done < count;)
             {
-                var n = read(chunk, 0, count - done);
+                var n = read(buffer, done, count - done);
                 if (n < 0)
                     return false;
-                Buffer.BlockCopy(chunk, 0, buffer, done, n);
                 done += n;
             }
             return true;
