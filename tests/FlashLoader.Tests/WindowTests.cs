@@ -54,7 +54,7 @@ namespace FlashLoader.Tests
         /// <summary>Clicks a toolbar button or a button and waits until the window is idle again.</summary>
         private static void Click(FlashLoaderMain form, string name, Func<bool> done)
         {
-            var item = form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            var item = Ui.Get<object>(form, name);
             if (item is ToolStripItem toolStripItem)
                 toolStripItem.PerformClick();
             else
