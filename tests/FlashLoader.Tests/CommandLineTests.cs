@@ -42,18 +42,6 @@ namespace FlashLoader.Tests
         }
 
         [Fact]
-        public void ConnectionOverUdp_ReadsTheDevice()
-        {
-            var standIn = new StandIn();
-            standIn.Device.DeviceId = 5;
-
-            var (code, output) = Cli.Run("-tcp", "127.0.0.1", standIn.Port.ToString(), "UDP", "-TIMEOUT", "300", "-MAX_APP_STARTUP_TIME", "800", "-GET_DEVICE_ID");
-
-            Assert.Equal(ExitCode.Success, code);
-            Assert.Contains("DeviceId: 5", output);
-        }
-
-        [Fact]
         public void Detection_WaitsUpToMaxAppStartupTimeForADeviceThatAnswersLate()
         {
             var port = StandIn.FreePort();

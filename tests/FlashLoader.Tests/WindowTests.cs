@@ -77,7 +77,9 @@ namespace FlashLoader.Tests
             Ui.Run(() =>
             {
                 var form = Open(standIn);
-                Ui.Get<ToolStripTextBox>(form, "guiTSTB_LocationPrefix").Text = "Node1";
+                var prefix = Ui.Get<ToolStripTextBox>(form, "guiTSTB_LocationPrefix");
+                Assert.True(prefix.Bounds.Width > 10, "prefix box is " + prefix.Bounds.Width + " px wide");
+                prefix.Text = "Node1";
 
                 Detect(form);
 

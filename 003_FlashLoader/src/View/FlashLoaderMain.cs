@@ -109,6 +109,8 @@ public partial class FlashLoaderMain : Form
     public FlashLoaderMain()
     {
         InitializeComponent();
+        // Mono sizes a ToolStripTextBox by its text; keep the empty prefix box at its designer width.
+        guiTSTB_LocationPrefix.TextBox.MinimumSize = new Size(50, 0);
 
         // Both timeouts start from the same application setting. The timeout entered in the
         // settings menu later replaces only Timeout.

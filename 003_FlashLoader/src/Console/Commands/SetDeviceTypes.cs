@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-
 namespace FlashLoader.Console.Commands
 {
   using Console = System.Console;

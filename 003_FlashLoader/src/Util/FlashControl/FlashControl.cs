@@ -92,7 +92,7 @@ public class FlashControl
                             {
                                 throw new Exception("Unable to get ORB Information", ex);
                             }
-                            // The loop below retries until the deadline.
+                            // The enclosing loop retries until the deadline.
                             throw;
                         }
                     }
