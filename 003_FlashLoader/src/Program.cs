@@ -80,7 +80,7 @@ namespace FlashLoader
                 }
             }
             
-            return 0;
+            return (int)Console.ExitCode.ProgramError;
         }
     }
 }

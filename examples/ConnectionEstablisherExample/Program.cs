@@ -1,6 +1,5 @@
 // Example: the ConnectionEstablisher dialog. Pick a channel, connect, close the window; the program
-// prints the link it got. Start it from its output folder: the controller loads its channels from
-// Selrelix.SOLLALIO.GUI.dll in the current folder.
+// prints the link it got. The controller finds its channels in Selrelix.SOLLALIO.GUI.dll beside it.
 using System;
 using System.Windows.Forms;
 using Selrelix.SOLLALIO.GUI.ConnectionEstablisher.Controller;

@@ -202,6 +202,8 @@ namespace FlashLoader.Tests
 
             var wrong = Cli.Run(Cli.Tcp(standIn, "-SET_DEVICE_ID", "1234", "wrong"));
             Assert.Null(standIn.Device.DeviceId);
+            // Without a password the id is not split into an id and a password.
+            Assert.Equal(ExitCode.InvalidCmdLineArgs, Cli.Run(Cli.Tcp(standIn, "-SET_DEVICE_ID", "1234")).Code);
             var set = Cli.Run(Cli.Tcp(standIn, "-SET_DEVICE_ID", "1234", StandIn.Password));
             var get = Cli.Run(Cli.Tcp(standIn, "-GET_DEVICE_ID"));
 

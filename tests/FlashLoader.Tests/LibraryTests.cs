@@ -3,7 +3,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Selrelix.SOLLALIO.EmbeddedORB.Communication;
+using Selrelix.SOLLALIO.GUI.CommChannels.Controller.Usb;
 using Selrelix.SOLLALIO.GUI.CommChannels.Model;
+using Selrelix.SOLLALIO.GUI.CommChannels.View;
 using Selrelix.SOLLALIO.GUI.ConnectionEstablisher.Controller;
 using Selrelix.SOLLALIO.GUI.ConnectionEstablisher.Model;
 using Selrelix.SOLLALIO.GUI.ConnectionEstablisher.View;
@@ -87,7 +89,12 @@ namespace FlashLoader.Tests
             Ui.Run(() =>
             {
                 var model = new ConnectionEstablisherModel();
-                var controller = new ConnectionEstablisherController(model);
+                // The channels are found in the library's own file, whatever the current folder.
+                var folder = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = System.IO.Path.GetTempPath();
+                ConnectionEstablisherController controller;
+                try { controller = new ConnectionEstablisherController(model); }
+                finally { Environment.CurrentDirectory = folder; }
                 var view = Application.OpenForms.OfType<ConnectionEstablisherView>().Single();
                 Ui.Find<ComboBox>(view, "gui_CB_ConnectionChannel").SelectedItem = "TCP/IP";
                 Ui.Find<TextBox>(view, "guiTB_IP_Address").Text = "127.0.0.1";
@@ -105,6 +112,27 @@ namespace FlashLoader.Tests
                 Assert.Equal("connection failed", status.Text);
                 Assert.Equal(Color.Red, status.BackColor);
                 view.Close();
+            });
+        }
+
+        [Fact]
+        public void UsbChannel_SelectionPastTheListOrClearedLeavesNoChoice()
+        {
+            Environment.SetEnvironmentVariable("D2XX_STANDIN_PORTS", "/tmp/ttyA:/tmp/ttyB");
+            Ui.Run(() =>
+            {
+                var controller = new UsbUiController();
+                var view = (UsbConfigView)controller.UiOrbCommChannel;
+                view.SetUsbDeviceNamesSelectedIndex(1);
+                view.SetBautrateSelectedIndex(1);
+
+                view.SetUsbDeviceNamesSelectedIndex(2);
+                view.SetBautrateSelectedIndex(99);
+                Assert.Equal(new[] { "", "-usb", "-1", "0" }, controller.OrbCommChannelModel.CreateSetupString());
+
+                view.SetBautrateSelectedIndex(1);
+                view.SetBautrateSelectedIndex(-1);
+                Assert.Equal("0", controller.OrbCommChannelModel.CreateSetupString()[3]);
             });
         }
 

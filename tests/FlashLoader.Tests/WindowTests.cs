@@ -104,6 +104,8 @@ namespace FlashLoader.Tests
                 Click(form, "guiB_StartApplication", () => Mode(form) == "TARGET : Application");
                 Assert.Equal(DeviceMode.Application, standIn.Device.Mode);
                 Assert.Equal("Device detected: Application DeviceStandIn 1.0 [0x10]", Messages(form).Last());
+                // The boot loader's Applications object is not kept for the application.
+                Assert.False(Ui.Get<FlashLoader.Util.FlashControl.FlashControl>(form, "_flashControl").AppSwitchPossible);
 
                 Click(form, "guiB_StartBootLoader", () => Mode(form) == "TARGET : BootLoader");
                 Assert.Equal(DeviceMode.BootLoader, standIn.Device.Mode);

@@ -60,7 +60,7 @@ namespace Selrelix.SOLLALIO.GUI.ConnectionWindow {
       this.guiTC_ConnectionModes.Controls.Add(this.guiTP_USB);
       this.guiTC_ConnectionModes.Controls.Add(this.guiTP_TCP_IP);
       this.guiTC_ConnectionModes.Dock = System.Windows.Forms.DockStyle.Top;
-      this.guiTC_ConnectionModes.Font = new System.Drawing.Font("Seg Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.guiTC_ConnectionModes.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.guiTC_ConnectionModes.HotTrack = true;
       this.guiTC_ConnectionModes.Location = new System.Drawing.Point(0, 0);
       this.guiTC_ConnectionModes.Name = "guiTC_ConnectionModes";

@@ -194,15 +194,16 @@ namespace Selrelix.SOLLALIO.GUI.ConnectionWindow
     public void connectTCP_IP(string address, int port, bool udp)
     {
       this.closeConnection();
-      _connectionInformation = address + "[" + port.ToString() + "]";
+      string connectionInformation = address + "[" + port.ToString() + "]";
 
       if (udp)
       {
         _orbCommunication = ORB_CommunicationFactory.createUDP(address, port);
-        _connectionInformation += " - UDP";
+        connectionInformation += " - UDP";
       }
       else
         _orbCommunication = ORB_CommunicationFactory.createTCP(address, port);
+      _connectionInformation = connectionInformation;
     }
 
     /// <summary>

@@ -534,6 +534,7 @@ public partial class FlashLoaderMain : Form
             {
                 guiLB_Messages.setEvent(EventType.ERROR, "Invalid command line arguments.");
             }
+            UpdateConnection();
             UpdateDisplay();
         }
         else

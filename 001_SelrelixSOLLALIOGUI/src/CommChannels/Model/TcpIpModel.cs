@@ -72,9 +72,9 @@ internal class TcpIpModel : ITcpIpModel
     set
     {
       int check;
-      // Any text that int.TryParse reads as Int32 is stored in canonical form, so "0080" becomes
-      // "80".
-      if (int.TryParse(value, out check) == true)
+      // Any text that int.TryParse reads as a port number (0 to 65535) is stored in canonical
+      // form, so "0080" becomes "80".
+      if (int.TryParse(value, out check) == true && check >= IPEndPoint.MinPort && check <= IPEndPoint.MaxPort)
       {
         _port = check.ToString();
         FirePortValidation(true);

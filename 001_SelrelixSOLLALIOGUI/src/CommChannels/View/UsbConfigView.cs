@@ -74,6 +74,8 @@ public partial class UsbConfigView : UserControl, IUiOrbCommChannel
   {
     if (guiCB_UsbSelectBaudrate.Items.Count >= 1)
     {
+      if (index >= guiCB_UsbSelectBaudrate.Items.Count)
+        index = -1;
       guiCB_UsbSelectBaudrate.SelectedIndex = index;
     }
 
@@ -109,7 +111,8 @@ public partial class UsbConfigView : UserControl, IUiOrbCommChannel
   private void guiCB_UsbSelectDevice_SelectedIndexChanged(object sender, EventArgs e)
   {
     // Sets model to new value
-    _controler.SetUsbDevice(guiCB_UsbSelectDevice.SelectedItem.ToString(), guiCB_UsbSelectDevice.SelectedIndex);
+    if (guiCB_UsbSelectDevice.SelectedIndex > -1)
+      _controler.SetUsbDevice(guiCB_UsbSelectDevice.SelectedItem.ToString(), guiCB_UsbSelectDevice.SelectedIndex);
   }
 
   /// <summary>
@@ -119,6 +122,7 @@ public partial class UsbConfigView : UserControl, IUiOrbCommChannel
   private void guiCB_UsbSelectBaudrate_SelectedIndexChanged(object sender, EventArgs e)
   {
     // Sets model to new value
-    _controler.SetBautrate(int.Parse(guiCB_UsbSelectBaudrate.SelectedItem.ToString()), guiCB_UsbSelectBaudrate.SelectedIndex);
+    if (guiCB_UsbSelectBaudrate.SelectedIndex > -1)
+      _controler.SetBautrate(int.Parse(guiCB_UsbSelectBaudrate.SelectedItem.ToString()), guiCB_UsbSelectBaudrate.SelectedIndex);
   }
 }

@@ -81,8 +81,8 @@ namespace Selrelix.SOLLALIO.GUI.ConnectionEstablisher.Controller
         private List<Type>  GetAvailableCommChannelUis()
         {
             // Takes every class, abstract ones included, that is assignable to
-            // ICommChannelControler in the assembly named by the executing module.
-            var availableClasses = from t in Assembly.LoadFrom(Assembly.GetExecutingAssembly().ManifestModule.ToString()).GetTypes() where typeof(ICommChannelControler).IsAssignableFrom(t) && t.IsClass select t;
+            // ICommChannelControler in the executing assembly, loaded from its own file.
+            var availableClasses = from t in Assembly.LoadFrom(Assembly.GetExecutingAssembly().Location).GetTypes() where typeof(ICommChannelControler).IsAssignableFrom(t) && t.IsClass select t;
             var instances        = new List<Type>();
 
             foreach (Type type in  availableClasses)
@@ -166,7 +166,7 @@ namespace Selrelix.SOLLALIO.GUI.ConnectionEstablisher.Controller
         #region public interface
 
         /// <summary>
-        /// Null until a connect attempt has returned a communication object.
+        /// Null until a connect attempt has returned a communication object, and again after a disconnect.
         /// </summary>
         public EmbeddedORB.Communication.ORB_Communication CommunicationInterface => _model.ConnectedOrbCommObj;
 

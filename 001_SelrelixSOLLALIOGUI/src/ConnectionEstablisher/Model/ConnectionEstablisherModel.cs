@@ -89,6 +89,7 @@ namespace Selrelix.SOLLALIO.GUI.ConnectionEstablisher.Model
           if (_orbCommObject != null)
           {
               _orbCommObject.close();
+              _orbCommObject = null;
           }
 
           _connectionInfo = "No connection established";

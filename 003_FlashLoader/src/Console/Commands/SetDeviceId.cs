@@ -15,12 +15,11 @@ namespace FlashLoader.Console.Commands
     public FlashControlFacade FlashControlFacade { get; private set; }
 
     /// <summary>
-    /// Expects "-SET_DEVICE_ID", then digits, then a word-character password. Because "\s*" allows
-    /// zero spaces, "-SET_DEVICE_ID 12" also matches, with the digits split between the id and the
-    /// password.
+    /// Expects "-SET_DEVICE_ID", then digits, then whitespace and a word-character password, so
+    /// "-SET_DEVICE_ID 12" without a password does not match.
     /// </summary>
     private readonly Regex _rgx =
-      new Regex(@"(?<SetDeviceIdAsync>-SET_DEVICE_ID\s*(?<DeviceIdValue>\d+)\s*\s*(?<Password>\w+))\s*");
+      new Regex(@"(?<SetDeviceIdAsync>-SET_DEVICE_ID\s*(?<DeviceIdValue>\d+)\s+(?<Password>\w+))\s*");
 
 
     public SetDeviceId(FlashControlFacade flashControlFacade)

@@ -37,10 +37,10 @@ namespace FlashLoader.Util.EventMonitor
         {
             // The newest message goes to index 0, so the oldest entry is always the last one.
             this.Items.Insert(0, ((p_osMessage)));
-            if (this.Items.Count > this.EventNumber)
+            while (this.Items.Count > this.EventNumber)
             {
-                // Only one item is added per call, so removing the single item at index
-                // EventNumber is enough to bring the count back to the limit.
+                // Items past index EventNumber are removed until the count is back at the limit,
+                // also after EventNumber was lowered.
                 this.Items.RemoveAt(this.EventNumber);
             }
         }

@@ -52,10 +52,11 @@ public class FlashControl
     public async Task DetectDeviceAsync(UInt32 remoteAddress, Int32 timeout)
     {
         ORB_Information orbInformation = new ORB_Information();
-        // Mode and the device information are cleared first, so a failed probe never leaves the
-        // previous device's state behind.
+        // Mode, the device information and the Applications stub are cleared first, so a failed
+        // probe never leaves the previous device's state behind.
         Mode = FlashControlMode.NoConnection;
         _deviceInformation = "";
+        _applicationsAccess = null;
         _remoteAddress = remoteAddress;
         // The tick count is masked to drop the sign bit, so it is always in 0..Int32.MaxValue, and
         // the deadline is that value plus the timeout. For example, a tick of 1000 and a timeout
@@ -353,12 +354,12 @@ public class FlashControl
         }
         catch (Exception ex)
         {
-            // An INITIALIZATION_ERROR while checking the type is reported as
-            // ApplicationInfoNotSetException, not as a type error.
+            // An INITIALIZATION_ERROR while checking the type means the device type list was never
+            // written.
             if (ex.InnerException?.GetBaseException() is EIOP_ExecException innerEx
                 && innerEx.SkeletonExecutionErrorCode == eSkeletonExecutionError.INITIALIZATION_ERROR)
             {
-                throw new ApplicationInfoNotSetException();
+                throw new DeviceTypesNotSetException();
             }
             else
             {

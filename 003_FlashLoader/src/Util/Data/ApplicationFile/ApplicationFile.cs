@@ -66,7 +66,7 @@ namespace FlashLoader.Util.Data.ApplicationFile
         {
             CRC16 a_oCRC = new CRC16();
 
-            BinaryWriter a_oFileWriter = new BinaryWriter(new StreamWriter(p_osApplicationFile).BaseStream);
+            using BinaryWriter a_oFileWriter = new BinaryWriter(new StreamWriter(p_osApplicationFile).BaseStream);
 
             UInt32 a_uiDataBytes = 0;
 
@@ -103,7 +103,7 @@ namespace FlashLoader.Util.Data.ApplicationFile
         {
             CRC16 a_oCRC = new CRC16();
 
-            BinaryReader a_oFileReader = new BinaryReader(new StreamReader(p_osApplicationFile).BaseStream);
+            using BinaryReader a_oFileReader = new BinaryReader(new StreamReader(p_osApplicationFile).BaseStream);
 
             UInt32 a_uiDataBytes = 0;
             UInt32 a_uiFileCRC = 0;

@@ -44,7 +44,7 @@ namespace FlashLoader.Util.Data.BackupFile
         /// </summary>
         public void loadFile(String p_osBackupFile)
         {
-            System.IO.BinaryReader a_oFileReader = new System.IO.BinaryReader(new System.IO.StreamReader(p_osBackupFile).BaseStream);
+            using System.IO.BinaryReader a_oFileReader = new System.IO.BinaryReader(new System.IO.StreamReader(p_osBackupFile).BaseStream);
 
             if (a_oFileReader.BaseStream.Length < 0x200)
             {

@@ -27,7 +27,7 @@ namespace FlashLoader.Util.Data.SRecord
         /// </summary>
         public void loadFile(String p_osRunFile)
         {
-            StreamReader a_oFileReader = new StreamReader(p_osRunFile,Encoding.Default);
+            using StreamReader a_oFileReader = new StreamReader(p_osRunFile,Encoding.Default);
 
             a_oS_RecordList.Clear();
             while (!a_oFileReader.EndOfStream)
@@ -123,10 +123,11 @@ namespace FlashLoader.Util.Data.SRecord
 
             if (a_oParsedRecord.a_enType == S_RecordType.S0
                 || a_oParsedRecord.a_enType == S_RecordType.S1
+                || a_oParsedRecord.a_enType == S_RecordType.S5
                 || a_oParsedRecord.a_enType == S_RecordType.S9)
             {
-                // The address width depends on the type: 2 bytes for S0, S1 and S9, 3 bytes for S2
-                // and S8, 4 bytes for S3, S5 and S7. Any other type is rejected.
+                // The address width depends on the type: 2 bytes for S0, S1, S5 and S9, 3 bytes for
+                // S2 and S8, 4 bytes for S3 and S7. Any other type is rejected.
                 a_btAddressByteCount = 2;
             }
             else if (a_oParsedRecord.a_enType == S_RecordType.S2
@@ -135,7 +136,6 @@ namespace FlashLoader.Util.Data.SRecord
                 a_btAddressByteCount = 3;
             }
             else if (a_oParsedRecord.a_enType == S_RecordType.S3
-                || a_oParsedRecord.a_enType == S_RecordType.S5
                 || a_oParsedRecord.a_enType == S_RecordType.S7)
             {
                 a_btAddressByteCount = 4;
